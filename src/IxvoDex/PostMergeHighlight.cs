@@ -60,9 +60,9 @@ namespace IxvoDex
             {
                 highlightColours.Add(WdColorIndex.wdViolet);
             }
-            if (addin.Highlight.Violet)
+            if (addin.Highlight.DarkRed)
             {
-                highlightColours.Add(WdColorIndex.wdViolet);
+                highlightColours.Add(WdColorIndex.wdDarkRed);
             }
             if (addin.Highlight.DarkYellow)
             {

@@ -528,9 +528,8 @@ namespace IxvoDex
                 try
                 {
                     // Timestamp plus the server file name, for example 20240131 09:05:07 gives
-                    // 20240131090507_name.docx. The "hh" format is a 12-hour clock, so a morning
-                    // run and an evening run can give the same prefix.
-                    tempFile = Path.GetTempPath() + "\\" + DateTime.Now.ToString("yyyyMMddhhmmss") + "_" + Path.GetFileName(filename ?? string.Empty);
+                    // 20240131090507_name.docx, on a 24-hour clock.
+                    tempFile = Path.GetTempPath() + "\\" + DateTime.Now.ToString("yyyyMMddHHmmss") + "_" + Path.GetFileName(filename ?? string.Empty);
                     ThisAddIn.Logger.Info(string.Format("Saving merge result into file : {0}", tempFile));
                     File.WriteAllBytes(tempFile, outputData);
                     _windowscontext.Post(new SendOrPostCallback(doMergeResult), tempFile);
@@ -849,15 +848,14 @@ namespace IxvoDex
                 {
                     this._comboSelectedIndex.Add(control_id, selectedIndex);
                 }
-                // This compares selectedId, the item id from the ribbon, and not control_id.
-                if (selectedId == "entity")
+                if (control_id == "entity")
                 {
                     this._comboSelectedIndex.Remove("category");
                     this._comboSelectedIndex.Remove("element");
                     this.doRefreshControl("category");
                     this.doRefreshControl("element");
                 }
-                else if (selectedId == "category")
+                else if (control_id == "category")
                 {
                     this._comboSelectedIndex.Remove("element");
                     this.doRefreshControl("element");

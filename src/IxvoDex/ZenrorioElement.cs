@@ -137,7 +137,8 @@ namespace IxvoDex
             {
                 if (isValue)
                 {
-                    if ((group as JArray)[1].Value<String>() == selection[1])
+                    // Aegis Values lists the reports' labels as elements under one fixed category.
+                    if ((group as JArray)[1].Value<String>() == selection[isAegis ? 2 : 1])
                     {
                         nodes = group as JArray;
                         break;

@@ -108,8 +108,8 @@ namespace ZENRORIO
             var logEntries = new List<string>();
 
             PatternLayout patternLayout = new PatternLayout();
-            // The "hh" pattern gives a 12-hour clock with no AM/PM marker.
-            patternLayout.ConversionPattern = "[%-5p] %d{yyyy-MM-dd hh:mm:ss.fff} - %m%n";
+            // "HH" gives a 24-hour clock.
+            patternLayout.ConversionPattern = "[%-5p] %d{yyyy-MM-dd HH:mm:ss.fff} - %m%n";
             patternLayout.ActivateOptions();
 
             foreach (var loggingEvent in loggingEvents)
@@ -165,6 +165,13 @@ namespace ZENRORIO
 
         private string getLambdaUrl()
         {
+            // An admin's "LogUrl" registry value points the logs at another collector.
+            string registryUrl = Util.GetRegistryValue("LogUrl");
+            if (registryUrl != null)
+            {
+                return registryUrl;
+            }
+
             // The collector region follows the configured site's domain suffix, tested in order,
             // with the ZA collector as fallback.
             string zenrorioUrl = StringCipher.Decrypt(IxvoDex.Properties.Settings.Default.XPLANURL);

@@ -154,6 +154,11 @@ namespace ZenroRioVersionCheck
         //Default fallback is Prod ZA
         private string GetUpdatesUrl()
         {
+            // An admin's "UpdatesUrl" registry value points the check at another updates server.
+            string registryUrl = IxvoDex.Util.GetRegistryValue("UpdatesUrl");
+            if (registryUrl != null)
+                return registryUrl;
+
             // Values must match exactly, including case; anything else falls through to the
             // default.
             switch (GetEnvironmentFromRegistry())
