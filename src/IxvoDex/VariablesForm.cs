@@ -18,9 +18,8 @@ namespace IxvoDex
             foreach (var variable in variables)
             {
                 var label = new Label();
-                label.AutoEllipsis = true;
                 label.Location = new Point(3, y + 3);
-                label.Size = new Size(150, 13);
+                label.AutoSize = true;
                 label.Text = variable.Key;
 
                 var textBox = new TextBox();
