@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using log4net;
 using log4net.Appender;
@@ -57,6 +58,25 @@ namespace IxvoDex.Tests
                 Assert.Equal("", StringCipher.Decrypt(Properties.Settings.Default.XPLANURL));
                 Assert.Equal("", StringCipher.Decrypt(Properties.Settings.Default.Password));
             }
+            Site.SignIn("adviser", "secret");
+        }
+    
+        [Fact]
+        public void SavingOnAFirstStartKeepsTheSettingsThatWereOnlyRead()
+        {
+            // Mono keeps the settings in <local data>/<company>/<assembly>_<evidence>/user.config.
+            var data = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+            foreach (var folder in Directory.GetDirectories(data).SelectMany(Directory.GetDirectories).Where(d => Path.GetFileName(d).StartsWith("IxvoDex.Tests")))
+            {
+                File.Delete(Path.Combine(folder, "user.config"));
+            }
+            Properties.Settings.Default.Reload();
+            Assert.Equal("Yellow;Blue;Red;Green", Properties.Settings.Default.Colours);
+
+            Properties.Settings.Default.XPLANURL = StringCipher.Encrypt(Site.Url);
+            Properties.Settings.Default.Save();
+            Properties.Settings.Default.Reload();
+            Assert.Equal("Yellow;Blue;Red;Green", Properties.Settings.Default.Colours);
             Site.SignIn("adviser", "secret");
         }
     }
