@@ -350,12 +350,14 @@ namespace Microsoft.Office.Interop.Word
             while (from < text.Length)
             {
                 int to = text.IndexOf('\r', from) + 1;
-                bool last = to >= text.Length;
-                if ((to > start || last) && (from <= end || _items.Count == 0))
+                if (from > end)
+                {
+                    break;
+                }
+                if (to > start || to == text.Length)
                 {
                     _items.Add(new Paragraph(new Range(doc, from, to)));
                 }
-                if (from > end && _items.Count > 0) break;
                 from = to;
             }
         }
