@@ -139,8 +139,10 @@ namespace IxvoDex.Tests
         public void DebugMergesTheDocumentForTheClientWithTheVariables()
         {
             var start = DateTime.Now.AddSeconds(-1);
+            using (var window = new Form())
             using (var word = new Word("Dear %title% %surname%,\r"))
             {
+                window.Show();
                 AnswerClient(word, "jane", "Jane Citizen");
                 var asked = new List<string>();
                 word.Answer<VariablesForm>(f =>
@@ -151,8 +153,20 @@ namespace IxvoDex.Tests
                     boxes["surname"].Text = "Citizen";
                     Word.Ok(f);
                 });
-                Assert.Equal("Dear Ms Citizen," + Environment.NewLine, Debug(word, start));
+                Assert.Equal("Dear Ms Citizen," + Environment.NewLine, Debug(word, start, window));
                 Assert.Equal(new[] { "title=", "surname=" }, asked);
+
+                // Cancel merges nothing and, like each merge, leaves no dialog or modal loop.
+                bool cancelled = false;
+                int merges = Logged("Merge completed");
+                word.Answer<VariablesForm>(f =>
+                {
+                    cancelled = true;
+                    Word.Get<Button>(f, "cancelbutton").PerformClick();
+                });
+                word.Click("debug");
+                word.Until(() => cancelled && Idle(word, window));
+                Assert.Equal(merges, Logged("Merge completed"));
 
                 // The values given before are offered again.
                 word.App.ActiveDocument.Range().Text = "Hello %title%\r";
@@ -163,7 +177,7 @@ namespace IxvoDex.Tests
                     asked.AddRange(boxes.Select(b => b.Key + "=" + b.Value.Text));
                     Word.Ok(f);
                 });
-                Assert.Equal("Hello Ms" + Environment.NewLine, Debug(word, start));
+                Assert.Equal("Hello Ms" + Environment.NewLine, Debug(word, start, window));
                 Assert.Equal(new[] { "title=Ms" }, asked);
 
                 // No variables: no VariablesForm, so this answer stays queued.
@@ -174,7 +188,7 @@ namespace IxvoDex.Tests
                     asked.Add("asked");
                     Word.Ok(f);
                 });
-                Assert.Equal("No variables" + Environment.NewLine, Debug(word, start));
+                Assert.Equal("No variables" + Environment.NewLine, Debug(word, start, window));
                 Assert.Empty(asked);
             }
         }
@@ -314,13 +328,14 @@ namespace IxvoDex.Tests
 
         /// <summary>
         /// Clicks Debug and waits until the result has been handed to the default program (the
-        /// add-in logs that on this thread); returns the result file's text and removes the file.
+        /// add-in logs that on this thread) and the window is usable again; returns the result
+        /// file's text and removes the file.
         /// </summary>
-        private static string Debug(Word word, DateTime start)
+        private static string Debug(Word word, DateTime start, Form window)
         {
             int opened = Logged("Opening file with system default application");
             word.Click("debug");
-            word.Until(() => Logged("Opening file with system default application") > opened);
+            word.Until(() => Logged("Opening file with system default application") > opened && Idle(word, window));
             var path = Directory.GetFiles(Path.GetTempPath())
                 .Where(p => Path.GetFileName(p).EndsWith("_Jane_Citizen.txt") && File.GetLastWriteTime(p) >= start)
                 .OrderByDescending(p => File.GetLastWriteTime(p)).First();
@@ -328,6 +343,12 @@ namespace IxvoDex.Tests
             var text = File.ReadAllText(path);
             File.Delete(path);
             return text;
+        }
+
+        /// <summary>The window is usable again: the please-wait box is closed and no modal loop is left.</summary>
+        private static bool Idle(Word word, Form window)
+        {
+            return window.Enabled && !Word.Get<MessageForm>(word.Ribbon, "_msg").Visible;
         }
 
         private static int Invalidated(Word word, string id)
