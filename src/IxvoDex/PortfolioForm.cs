@@ -19,7 +19,7 @@ namespace IxvoDex
         /// <summary>
         /// In list mode the entity choice is hidden because PortfolioListForm chooses the
         /// entities. A full report shows the sort, group, format and option boxes; a value report
-        /// shows the period box instead.
+        /// of the fumfee category, the only one that carries a period, shows the period box.
         /// </summary>
         public PortfolioForm(ThisAddIn addin, bool isAegis, JArray data, XwordData xdata, bool listMode, string reportName, bool fullReport)
         {
@@ -75,7 +75,7 @@ namespace IxvoDex
             top = this.PlaceRow(top, true, this.endDateLabel, this.endDateTextBox);
             top = this.PlaceRow(top, true, this.endDateVariableCheckBox);
             top = this.PlaceRow(top, !isAegis, this.excludeSubfundsCheckBox);
-            top = this.PlaceRow(top, !fullReport, this.periodLabel, this.periodTextBox);
+            top = this.PlaceRow(top, !fullReport && data[0].ToString() == "fumfee", this.periodLabel, this.periodTextBox);
             top = this.PlaceRow(top, fullReport, this.sortLabel, this.sortComboBox);
             top = this.PlaceRow(top, fullReport, this.groupLabel, this.groupComboBox);
             top = this.PlaceRow(top, fullReport, this.formatLabel, this.formatComboBox);

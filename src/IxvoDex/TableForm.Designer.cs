@@ -137,6 +137,7 @@ namespace IxvoDex
             // okbutton
             // 
             this.okbutton.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.okbutton.Enabled = false;
             this.okbutton.Location = new System.Drawing.Point(239, 270);
             this.okbutton.Name = "okbutton";
             this.okbutton.Size = new System.Drawing.Size(83, 27);

@@ -75,7 +75,7 @@ namespace IxvoDex
             move(chosenListBox, false);
         }
 
-        // moves the selected item to the end of the other list box
+        // moves the selected item to the end of the other list box; OK needs a chosen column
         private void moveBetween(ListBox from, ListBox to)
         {
             object item = from.SelectedItem;
@@ -87,6 +87,7 @@ namespace IxvoDex
 
             from.Items.Remove(item);
             to.Items.Add(item);
+            okbutton.Enabled = chosenListBox.Items.Count > 0;
         }
 
         // move the selected item in a listbox up or down and sets

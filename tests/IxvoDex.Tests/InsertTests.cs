@@ -32,13 +32,16 @@ namespace IxvoDex.Tests
                 word.LoadData();
                 word.Choose("Client", "List", "Address");
                 word.Select(0, 9);
+                var okEnabled = new List<bool>();
                 word.Answer<TableForm>(f =>
                 {
                     var available = Word.Get<ListBox>(f, "availableListBox");
+                    okEnabled.Add(Word.Get<Button>(f, "okbutton").Enabled);
                     available.SelectedIndex = 1;
                     Word.Get<Button>(f, "addButton").PerformClick();
                     available.SelectedIndex = 0;
                     Word.Get<Button>(f, "addButton").PerformClick();
+                    okEnabled.Add(Word.Get<Button>(f, "okbutton").Enabled);
                     Word.Get<ListBox>(f, "chosenListBox").SelectedIndex = 1;
                     Word.Get<Button>(f, "moveUpButton").PerformClick();
                     Word.Get<ComboBox>(f, "formatComboBox").SelectedItem = "striped";
@@ -46,6 +49,8 @@ namespace IxvoDex.Tests
                 });
                 word.Click("insertElement");
                 Assert.Equal("Addresses<:=$client.address.table('type,street', table_format='striped'):> \r", word.Text);
+                // OK stays disabled until a column is chosen.
+                Assert.Equal(new[] { false, true }, okEnabled);
             }
         }
 
@@ -98,13 +103,29 @@ namespace IxvoDex.Tests
                 word.App.ActiveDocument.Range().Text = "\r";
                 word.Select(0, 0);
                 word.Choose("Aegis Values", "Aegis Value", "Aegis Portfolio Value");
+                var periodShown = new List<bool>();
                 word.Answer<PortfolioForm>(f =>
                 {
                     Word.Get<ComboBox>(f, "entityComboBox").SelectedItem = "Joint";
+                    periodShown.Add(Word.Get<TextBox>(f, "periodTextBox").Visible);
                     Word.Ok(f);
                 });
                 word.Click("insertElement");
                 Assert.Equal("<:=$client.DoReport.aegisv.avalue(portfolios='JX'):> \r", word.Text);
+
+                // Only the fumfee report carries a period, so only its form offers one.
+                word.App.ActiveDocument.Range().Text = "\r";
+                word.Select(0, 0);
+                word.Choose("Portfolio Values", "Funds Under Management Fee", "Value");
+                word.Answer<PortfolioForm>(f =>
+                {
+                    periodShown.Add(Word.Get<TextBox>(f, "periodTextBox").Visible);
+                    Word.Get<TextBox>(f, "periodTextBox").Text = "monthly";
+                    Word.Ok(f);
+                });
+                word.Click("insertElement");
+                Assert.Equal(new[] { false, true }, periodShown);
+                Assert.Contains("fumfee(portfolios='CX', date='Today', exclude_subfunds='false', period=\"monthly\"):> ", word.Text);
             }
         }
 
