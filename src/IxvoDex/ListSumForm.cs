@@ -60,6 +60,11 @@ namespace IxvoDex
 			{
 				fieldComboBox.SelectedIndex = 0;
 			}
+
+			if (sumFieldComboBox.Items.Count > 0)
+			{
+				sumFieldComboBox.SelectedIndex = 0;
+			}
 		}
 
 		private bool IsNumericType(string fieldType)
@@ -90,12 +95,12 @@ namespace IxvoDex
 		}
 
 		/// <summary>
-		/// Needs a sum field selected, because sumFieldComboBox gets no default. Returns an empty
-		/// string when no numeric field carries the chosen label.
+		/// Sums the chosen field, the first numeric field unless another is picked. Returns an empty
+		/// string when no numeric field carries the chosen label, as when the list has none.
 		/// </summary>
 		public string GenerateOutput()
 		{
-			string sum = sumFieldComboBox.SelectedItem.ToString();
+			string sum = sumFieldComboBox.SelectedItem?.ToString();
 
 			foreach (JArray field in _rows[3] as JArray)
 			{

@@ -247,9 +247,9 @@ namespace IxvoDex.Tests
                 Assert.True(word.Ribbon.SumListEnabled(sumList));
 
                 word.Select(7, 7);
+                // Amount, the list's only numeric field, is summed without being picked.
                 word.Answer<ListSumForm>(f =>
                 {
-                    Word.Get<ComboBox>(f, "sumFieldComboBox").SelectedItem = "Amount";
                     Word.Get<ComboBox>(f, "valueComboBox").SelectedItem = "Shares";
                     Word.Get<Button>(f, "okButton").PerformClick();
                 });
