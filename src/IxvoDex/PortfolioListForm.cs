@@ -44,8 +44,6 @@ namespace IxvoDex
             if (this.categoriesComboBox.Items.Count > 0)
             {
                 // Setting the index raises SelectedIndexChanged, which rebuilds the report list.
-                // BuildReportList reads SelectedItem, so a category must be selected before it
-                // runs.
                 this.categoriesComboBox.SelectedIndex = 0;
             }
 
@@ -59,11 +57,11 @@ namespace IxvoDex
 
         /// <summary>
         /// Fills reportsComboBox from the first category whose name matches the selection. Later
-        /// duplicates are ignored, and an unmatched name leaves the list empty.
+        /// duplicates are ignored, and an unmatched name or no category leaves the list empty.
         /// </summary>
         public void BuildReportList()
         {
-            string category = this.categoriesComboBox.SelectedItem.ToString();
+            string category = this.categoriesComboBox.SelectedItem?.ToString();
             this.reportsComboBox.Items.Clear();
             foreach (var item in this._xdata.GetData(this._portfolio_data_key))
             {
@@ -269,8 +267,8 @@ namespace IxvoDex
 
         private void addReportButton_Click(object sender, EventArgs e)
         {
-            string category = this.categoriesComboBox.SelectedItem.ToString();
-            string report = this.reportsComboBox.SelectedItem.ToString();
+            string category = this.categoriesComboBox.SelectedItem?.ToString();
+            string report = this.reportsComboBox.SelectedItem?.ToString();
             this.EditReport(category, report);
         }
 
@@ -296,9 +294,9 @@ namespace IxvoDex
         private void reportDownButton_Click(object sender, EventArgs e)
         {
             int index = this.reportListBox.SelectedIndex;
-            if (index >= (this.reportListBox.Items.Count - 1))
+            if (index == -1 || index >= (this.reportListBox.Items.Count - 1))
             {
-                // Already at the bottom.
+                // No report selected, or already at the bottom.
                 return;
             }
 

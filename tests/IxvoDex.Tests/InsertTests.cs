@@ -215,11 +215,21 @@ namespace IxvoDex.Tests
             {
                 word.LoadData();
                 word.Choose("Portfolio", "Holdings", "Holdings Summary");
+                Exception moveDown = null;
                 word.Answer<PortfolioListForm>(f =>
                 {
                     Word.Get<ListBox>(f, "availableListBox").SelectedItem = "Partner";
                     Word.Get<Button>(f, "addButton").PerformClick();
                     Word.Get<Button>(f, "addReportButton").PerformClick();
+                    // Move Down with no report selected does nothing.
+                    try
+                    {
+                        Word.Get<Button>(f, "reportDownButton").PerformClick();
+                    }
+                    catch (NullReferenceException ex)
+                    {
+                        moveDown = ex;
+                    }
                     Word.Ok(f);
                 });
                 word.Answer<PortfolioForm>(f =>
@@ -231,6 +241,7 @@ namespace IxvoDex.Tests
                 Assert.Equal("<:if $partner:>" + NL
                     + "<:=$partner.DoReport.ips.holdings(portfolios='CX', date='Today', exclude_subfunds='false', sort='name'):> " + NL + NL
                     + "<:end:>" + NL + "\r", word.Text);
+                Assert.Null(moveDown);
             }
         }
 
