@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace IxvoDex {
     /// <summary>
@@ -80,10 +81,9 @@ namespace IxvoDex {
                 return chart_properties;
             }
             chart_properties = "'custom_legend':1";
-            // ToString uses the current culture, so the decimal separator of 3.5 follows the
-            // machine's regional settings.
-            chart_properties += ", 'width':'" + ChartWidth.ToString() + "cm'";
-            chart_properties += ", 'height':'" + ChartHeight.ToString() + "cm'";
+            // Sizes take a decimal point whatever the machine's regional settings.
+            chart_properties += ", 'width':'" + ChartWidth.ToString(CultureInfo.InvariantCulture) + "cm'";
+            chart_properties += ", 'height':'" + ChartHeight.ToString(CultureInfo.InvariantCulture) + "cm'";
             if (ChartFont != "") {
                 chart_properties += ", 'font_family':'" + ChartFont + "'";
             }
@@ -102,7 +102,7 @@ namespace IxvoDex {
                 // Legend width is only emitted for side legends; for top or bottom it is dropped
                 // even when set.
                 if (LegendPosition == "right" || LegendPosition == "left") {
-                    legend_properties = legend_properties + ", 'width':'" + LegendWidth.ToString() + "cm'";
+                    legend_properties = legend_properties + ", 'width':'" + LegendWidth.ToString(CultureInfo.InvariantCulture) + "cm'";
                 } 
             }
             

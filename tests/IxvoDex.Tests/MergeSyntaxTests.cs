@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Threading;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -83,11 +85,21 @@ namespace IxvoDex.Tests
                 chart.GetMergeSyntax());
 
             chart.LegendPosition = "right";
-            chart.LegendWidth = 2;
+            chart.LegendWidth = 2.5;
             chart.LegendColumn = 2;
             chart.DataFields = new List<string> { "name", "value" };
-            Assert.Equal("'c1':{'custom_legend':1, 'width':'3.5cm', 'height':'3.5cm', "
-                + "'legend_options':{'position':'right', 'width':'2cm', 'columns':2, 'fields':'name,value'}}", chart.GetMergeSyntax());
+            // Sizes keep a decimal point under regional settings with a decimal comma.
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal("'c1':{'custom_legend':1, 'width':'3.5cm', 'height':'3.5cm', "
+                    + "'legend_options':{'position':'right', 'width':'2.5cm', 'columns':2, 'fields':'name,value'}}", chart.GetMergeSyntax());
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]
