@@ -121,9 +121,10 @@ namespace IxvoDex
             string outputXtoolPath = "Output";
             string chartXtoolPath = "Output/Chart";
 
-            if (_xtoolName == "Needs Analysis")
+            // A Needs Analysis domain is its own path segment before the scenario.
+            if (_xtoolName == "Needs Analysis" && domainTextBox.Text.Trim() != string.Empty)
             {
-                s = domainTextBox.Text.Trim();
+                s = domainTextBox.Text.Trim() + "/";
             }
 
             // Branch order matters: a path under Output/Chart also starts with Output, so the
