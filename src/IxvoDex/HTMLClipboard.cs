@@ -20,7 +20,7 @@ namespace IxvoDex
             string filePath;
             Guid gid = Guid.NewGuid();
             // A fresh GUID per call gives every insert its own file name, so two inserts never
-            // overwrite each other's file. The file is not deleted here.
+            // overwrite each other's file. The file is deleted once Word has read it.
             filePath = tempPath + gid + ".html";
             using (StreamWriter writer = new StreamWriter(filePath))
             {
@@ -36,6 +36,7 @@ namespace IxvoDex
             object oFormattedText = System.Type.Missing;
             // InsertFile replaces a non-empty selection. Missing arguments take Word's defaults.
             currentSelection.InsertFile(filePath, ref range, ref placeholders, ref oConvert, ref oFormattedText);
+            File.Delete(filePath);
         }
 
         private static string CreateHTML(string html)

@@ -111,7 +111,7 @@ namespace IxvoDex
 
 			// Re-added items go to the end of the display order, not back to their earlier place.
 			string item = unusedListBox.Items[index].ToString();
-			unusedListBox.Items.Remove(item);
+			unusedListBox.Items.RemoveAt(index);
 
 			displayOrderListBox.Items.Add(item);
 		}
@@ -165,7 +165,7 @@ namespace IxvoDex
 			}
 
 			string item = displayOrderListBox.Items[index].ToString();
-			displayOrderListBox.Items.Remove(item);
+			displayOrderListBox.Items.RemoveAt(index);
 
 			unusedListBox.Items.Add(item);
 		}

@@ -25,6 +25,7 @@ namespace IxvoDex
                 return result;
             }
             object value = subKey.GetValue(key);
+            subKey.Close();
             if (value != null)
                 result = value.ToString();
             logger.Debug($@"Key {key} returned value {result}");

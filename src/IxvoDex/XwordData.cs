@@ -208,7 +208,7 @@ namespace IxvoDex
                             {
                                 var node_list = node as JArray;
 
-                                if (node_list.Count > 0)
+                                if (node_list.Count > 1)
                                 {
                                     values.Add(node_list[1].ToString());
                                 }

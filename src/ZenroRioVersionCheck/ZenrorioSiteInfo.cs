@@ -26,10 +26,10 @@ namespace ZenroRioVersionCheck
         }
 
         /// <summary>
-        /// Only keys present in the JSON are set, so SupportServer and SiteVersion stay null when
-        /// this constructor is used and the JSON lacks them.
+        /// Only keys present in the JSON are set, so SupportServer and SiteVersion keep their
+        /// defaults when the JSON lacks them.
         /// </summary>
-        public ZenrorioSiteInfo(string info)
+        public ZenrorioSiteInfo(string info) : this()
         {
             _info = info;
             FromString(_info);

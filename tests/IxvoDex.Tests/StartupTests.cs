@@ -86,20 +86,16 @@ namespace IxvoDex.Tests
         }
 
         [Fact]
-        public void SiteInfoParsesTheVersionAndKeepsDefaultsOnlyWithoutADescription()
+        public void SiteInfoParsesTheVersionAndKeepsDefaultsForWhatTheDescriptionLacks()
         {
             var info = new ZenrorioSiteInfo("{'name': 'Site', 'version': '4.12.3rc1', 'support_server': 'help.example'}");
             Assert.Equal(new Version(4, 12, 3), info.SiteVersion);
             Assert.Equal("help.example", info.SupportServer);
 
             var bare = new ZenrorioSiteInfo("{}");
-            Assert.Null(bare.SiteVersion);
-            Assert.Null(bare.SupportServer);
+            Assert.Equal(new Version(0, 0, 0), bare.SiteVersion);
+            Assert.Equal("support.example", bare.SupportServer);
             Assert.Throws<IndexOutOfRangeException>(() => new ZenrorioSiteInfo("{'version': '4.12'}"));
-
-            var unreachable = new ZenrorioSiteInfo();
-            Assert.Equal(new Version(0, 0, 0), unreachable.SiteVersion);
-            Assert.Equal("support.example", unreachable.SupportServer);
         }
 
         [Fact]
