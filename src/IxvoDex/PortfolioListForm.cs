@@ -233,14 +233,16 @@ namespace IxvoDex
                 temp.Add(item.ToString());
             }
 
-            // Items are moved top-down so a selected block shifts up together; Math.Max keeps the
-            // top item at index 0.
+            // Items are moved top-down so a selected block shifts up together; top keeps a block
+            // already at the top in place, and what follows it below it.
+            int top = 0;
             foreach (var item in temp)
             {
                 // Lookup is by text, which works because each entity name appears only once.
                 int i = this.chosenListBox.FindStringExact(item);
                 this.chosenListBox.Items.RemoveAt(i);
-                this.chosenListBox.Items.Insert(Math.Max(0, i - 1), item);
+                top = Math.Max(top, i - 1);
+                this.chosenListBox.Items.Insert(top++, item);
             }
         }
 
@@ -255,13 +257,14 @@ namespace IxvoDex
             // moved.
             temp.Reverse();
 
+            // bottom keeps a block already at the bottom in place, and what follows it above it.
+            int bottom = this.chosenListBox.Items.Count - 1;
             foreach (var item in temp)
             {
                 int i = this.chosenListBox.FindStringExact(item);
                 this.chosenListBox.Items.RemoveAt(i);
-                // Count here is taken after the removal, so the clamp puts the last item back at
-                // the end.
-                this.chosenListBox.Items.Insert(Math.Min(this.chosenListBox.Items.Count, i + 1), item);
+                bottom = Math.Min(bottom, i + 1);
+                this.chosenListBox.Items.Insert(bottom--, item);
             }
         }
 

@@ -103,7 +103,7 @@ namespace ZenroRioVersionCheck
 
             // A separate client is used so the default proxy with the user's default credentials
             // applies to the updates request only.
-            WebClient client = new WebClient();
+            using WebClient client = new WebClient();
             IWebProxy webProxy = WebRequest.DefaultWebProxy;
             if (webProxy != null)
             {
@@ -135,7 +135,7 @@ namespace ZenroRioVersionCheck
         {
             // A missing key or a missing or unreadable Environment value yields an empty string,
             // which selects the default URL.
-            Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\Zalnoro\XWordPlugin");
+            using Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\Zalnoro\XWordPlugin");
             if (registryKey == null)
             {
                 return "";
