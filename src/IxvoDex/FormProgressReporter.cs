@@ -6,7 +6,7 @@ namespace IxvoDex
     /// Each instance owns one ProgressForm; StartProgress, ReportProgress and EndProgress must be
     /// called in that order.
     /// </summary>
-    class FormProgressReporter : IProgressRepoter
+    class FormProgressReporter : IProgressReporter
     {
         private ProgressForm form;
         public FormProgressReporter()
@@ -32,7 +32,7 @@ namespace IxvoDex
             form.Close();
         }
 
-        public static IProgressRepoter GetReporter()
+        public static IProgressReporter GetReporter()
         {
             return new FormProgressReporter();
         }

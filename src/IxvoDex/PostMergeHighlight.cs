@@ -8,7 +8,7 @@ namespace IxvoDex
     {
         public static ThisAddIn addin;
 
-        public static void HightlightSearch(bool forward)
+        public static void HighlightSearch(bool forward)
         {
             // Captured once so every per-colour search is ranked against the same cursor position.
             long originalStart = addin.Application.Selection.Start;

@@ -229,10 +229,10 @@ namespace IxvoDex
 
         private void Highlight()
         {
-            SynxtaxColourizer.addin = _addin;
+            SyntaxColourizer.addin = _addin;
             try
             {
-                SynxtaxColourizer.Highlight();
+                SyntaxColourizer.Highlight();
             }
             catch (Exception ex)
             {
@@ -243,20 +243,20 @@ namespace IxvoDex
 
         private void UnHighlight()
         {
-            SynxtaxColourizer.addin = _addin;
-            SynxtaxColourizer.UnHighlight();
+            SyntaxColourizer.addin = _addin;
+            SyntaxColourizer.UnHighlight();
         }
 
         private void FindNext()
         {
             PostMergeHighlight.addin = _addin;
-            PostMergeHighlight.HightlightSearch(true);
+            PostMergeHighlight.HighlightSearch(true);
         }
 
         private void FindPrevious()
         {
             PostMergeHighlight.addin = _addin;
-            PostMergeHighlight.HightlightSearch(false);
+            PostMergeHighlight.HighlightSearch(false);
         }
 
         private void FindMatch()

@@ -40,7 +40,7 @@ namespace ZenroRioVersionCheck
             get { return GetDownloadSubfolder(); }
         }
 
-        protected virtual string GetUpgradeRegistyCheck()
+        protected virtual string GetUpgradeRegistryCheck()
         {
             throw new NotImplementedException();
         }
@@ -83,7 +83,7 @@ namespace ZenroRioVersionCheck
             System.Version current_version = typeof(BaseVersionChecker).Assembly.GetName().Version;
             supported = current_version.CompareTo(info.Min) >= 0;
 
-            object upgradeRegistryCheck = GetUpgradeRegistyCheck();
+            object upgradeRegistryCheck = GetUpgradeRegistryCheck();
 
             // A non-null registry result marks an admin install, which always blocks the upgrade
             // offer.

@@ -16,7 +16,7 @@ namespace ZenroRioVersionCheck
         /// An "AdminInstall" value means an administrator installed the add-in, so no upgrade is
         /// offered to the user; null means there is none.
         /// </summary>
-        protected override string GetUpgradeRegistyCheck()
+        protected override string GetUpgradeRegistryCheck()
         {
             return IxvoDex.Util.GetRegistryValue("AdminInstall");
         }

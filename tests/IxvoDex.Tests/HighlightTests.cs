@@ -180,7 +180,7 @@ namespace IxvoDex.Tests
         [Fact]
         public void HighlightFailureAsksToCheckTheSyntax()
         {
-            // No tag text makes SynxtaxColourizer throw on the stand-in: every field it reads holds
+            // No tag text makes SyntaxColourizer throw on the stand-in: every field it reads holds
             // "<:", at least one character and ":>", so getFieldType's Substring(2) cannot fail.
             // The failure here comes from the colour switches being missing instead.
             using (var word = new Word("<:if a:><:end:>\r"))

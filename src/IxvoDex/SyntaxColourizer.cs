@@ -4,7 +4,7 @@ using Word = Microsoft.Office.Interop.Word;
 
 namespace IxvoDex
 {
-    class SynxtaxColourizer
+    class SyntaxColourizer
     {
         public static ThisAddIn addin = null;
 
@@ -21,7 +21,7 @@ namespace IxvoDex
             // Clears earlier highlighting first so the saved original colours do not include this
             // tool's own colours.
             UnHighlight();
-            IProgressRepoter reporter = FormProgressReporter.GetReporter();
+            IProgressReporter reporter = FormProgressReporter.GetReporter();
             try
             {
                 Word.Document activeDocument = addin.Application.ActiveDocument;
