@@ -54,47 +54,47 @@ namespace IxvoDex
         /// </summary>
         public void GenerateOutput(ThisAddIn addin, XwordData xdata, List<string> selection)
         {
-            bool first = false;
+            bool needsAnd = false;
             string text = "<:if ";
-            if (!FormHelper.BuildStringCondition(addin, xdata, selection, ref first, ref text,
+            if (!FormHelper.BuildStringCondition(addin, xdata, selection, ref needsAnd, ref text,
                     equalCheckBox.Checked, GetText(equalTextBox), equalTextBox.Text,
                     " == '", "' "))
             {
                 // Any test that fails to build stops the whole output; no partial tag is inserted.
                 return;
             }
-            if (!FormHelper.BuildStringCondition(addin, xdata, selection, ref first, ref text,
+            if (!FormHelper.BuildStringCondition(addin, xdata, selection, ref needsAnd, ref text,
                     notEqualCheckBox.Checked, GetText(notEqualTextBox), notEqualTextBox.Text,
                     " != '", "' "))
             {
                 return;
             }
-            if (!FormHelper.BuildStringCondition(addin, xdata, selection, ref first, ref text,
+            if (!FormHelper.BuildStringCondition(addin, xdata, selection, ref needsAnd, ref text,
                     beginsCheckBox.Checked, GetText(beginsTextBox), beginsTextBox.Text,
                     ".startswith('", "') "))
             {
                 return;
             }
-            if (!FormHelper.BuildStringCondition(addin, xdata, selection, ref first, ref text,
+            if (!FormHelper.BuildStringCondition(addin, xdata, selection, ref needsAnd, ref text,
                     endsCheckBox.Checked, GetText(endsTextBox), endsTextBox.Text,
                     ".endswith('", "') "))
             {
                 return;
             }
-            if (!FormHelper.BuildStringCondition(addin, xdata, selection, ref first, ref text,
+            if (!FormHelper.BuildStringCondition(addin, xdata, selection, ref needsAnd, ref text,
                     containsCheckBox.Checked, GetText(containsTextBox), containsTextBox.Text,
                     ".find('", "') >= 0 "))
             {
                 return;
             }
-            if (!FormHelper.BuildStringCondition(addin, xdata, selection, ref first, ref text,
+            if (!FormHelper.BuildStringCondition(addin, xdata, selection, ref needsAnd, ref text,
                     notContainsCheckBox.Checked, GetText(notContainsTextBox), notContainsTextBox.Text,
                     ".find('", "') < 0 "))
             {
                 return;
             }
             // Put the result in Word
-            addin.Application.Selection.InsertBefore(text = text + ":> ");
+            addin.Application.Selection.InsertBefore(text + ":> ");
             if (elseCheckBox.Checked)
             {
                 // The else marker must be inserted before the end marker so that it sits between

@@ -111,7 +111,7 @@ namespace IxvoDex
 
         public void GetOutput(ThisAddIn addin)
         {
-            string s = string.Empty;
+            string domainSegment = string.Empty;
             string extraParams = GetExtraParams();
 
             string outputText;
@@ -124,7 +124,7 @@ namespace IxvoDex
             // A Needs Analysis domain is its own path segment before the scenario.
             if (_xtoolName == "Needs Analysis" && domainTextBox.Text.Trim() != string.Empty)
             {
-                s = domainTextBox.Text.Trim() + "/";
+                domainSegment = domainTextBox.Text.Trim() + "/";
             }
 
             // Branch order matters: a path under Output/Chart also starts with Output, so the
@@ -137,7 +137,7 @@ namespace IxvoDex
             }
             else if (_currentXtoolPath.StartsWith(scenarioParamsXtoolPath))
             {
-                outputText = "'redirect/client %clientid%/" + _xtoolName + "/" + s + "scenario %scenario%/" +
+                outputText = "'redirect/client %clientid%/" + _xtoolName + "/" + domainSegment + "scenario %scenario%/" +
                     _currentXtoolPath.Substring(scenarioParamsXtoolPath.Length + 1) + "'" + extraParams;
             }
             else if (_currentXtoolPath.StartsWith(chartXtoolPath))

@@ -598,13 +598,13 @@ namespace IxvoDex
 
         public Dictionary<String, String> GetAddressTypes()
         {
-            List<String> Id = new List<String>();
-            Id.Add("Client");
-            Id.Add("List");
-            Id.Add("Address");
+            List<String> selection = new List<String>();
+            selection.Add("Client");
+            selection.Add("List");
+            selection.Add("Address");
 
-            var row = GetRow(Id);
-            Dictionary<String, String> addresTypesTuple = new Dictionary<String, String>();
+            var row = GetRow(selection);
+            Dictionary<String, String> addressTypes = new Dictionary<String, String>();
 
             foreach (var subNode in (((row as JArray)[3]) as JArray))
             {
@@ -612,12 +612,12 @@ namespace IxvoDex
                 {
                     foreach (var item in (((subNode as JArray)[3]) as JArray))
                     {
-                        addresTypesTuple.Add(((item as JArray)[1]).ToString(), ((item as JArray)[0]).ToString());
+                        addressTypes.Add(((item as JArray)[1]).ToString(), ((item as JArray)[0]).ToString());
                     }
                 }
             }
-            addresTypesTuple.Add("Preferred", "Preferred");
-            return addresTypesTuple;
+            addressTypes.Add("Preferred", "Preferred");
+            return addressTypes;
         }
 
         public List<Object> GetData(String key)

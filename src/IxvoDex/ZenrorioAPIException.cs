@@ -10,9 +10,9 @@ namespace IxvoDex
         /// Only the response's status description is kept; the base exception message is left at
         /// its default.
         /// </summary>
-        public ZenrorioAPIException(HttpWebResponse ex)
+        public ZenrorioAPIException(HttpWebResponse response)
         {
-            APIMessage = ex.StatusDescription;
+            APIMessage = response.StatusDescription;
         }
     }
 }

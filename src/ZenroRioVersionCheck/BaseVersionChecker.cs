@@ -60,8 +60,7 @@ namespace ZenroRioVersionCheck
             
             try
             {
-                ZenrorioSiteInfo siteInfo = new ZenrorioSiteInfo(_webclient.DownloadString(target));
-                return siteInfo;
+                return new ZenrorioSiteInfo(_webclient.DownloadString(target));
             }
             catch (Exception)
             {
@@ -99,7 +98,7 @@ namespace ZenroRioVersionCheck
         public VersionInfo GetVersionInfo()
         {
 
-            ZenrorioSiteInfo sIngo = GetSiteInfo();
+            ZenrorioSiteInfo siteInfo = GetSiteInfo();
 
             // A separate client is used so the default proxy with the user's default credentials
             // applies to the updates request only.
@@ -116,17 +115,17 @@ namespace ZenroRioVersionCheck
             dynamic versionInfo = JsonConvert.DeserializeObject(client.DownloadString(URLtarget));
 
             // The updates file is keyed by site major.minor; site 4.12.3 looks up "4.12".
-            string key = String.Format("{0}.{1}", sIngo.SiteVersion.Major, sIngo.SiteVersion.Minor);
+            string key = String.Format("{0}.{1}", siteInfo.SiteVersion.Major, siteInfo.SiteVersion.Minor);
 
-            dynamic versioninfo = versionInfo[key];
+            dynamic siteVersionInfo = versionInfo[key];
 
             // Sites with no entry of their own use the "0.0" entry, which the updates file is
             // expected to hold.
-            if (versioninfo == null)
-                versioninfo = versionInfo[FALLBACK_SITEVERSION];
+            if (siteVersionInfo == null)
+                siteVersionInfo = versionInfo[FALLBACK_SITEVERSION];
 
-            string min = versioninfo["min"].ToString();
-            string recommended = versioninfo["recommended"].ToString();
+            string min = siteVersionInfo["min"].ToString();
+            string recommended = siteVersionInfo["recommended"].ToString();
 
             return new VersionInfo(min, recommended);
         }
