@@ -55,7 +55,7 @@ namespace IxvoDex
 			// Every field starts in the display order list, and the unused list starts empty.
 			foreach (JArray field in _row[3] as JArray)
 			{
-				AddItem((field as JArray)[2].ToString());	// label
+				AddItem(field[2].ToString());	// label
 			}
 
 			// Selecting index 0 raises fieldComboBox_SelectedIndexChanged, which reads _filters,
@@ -205,7 +205,7 @@ namespace IxvoDex
 			// follow the field order.
 			foreach (JArray field in (_row[3] as JArray)[fieldComboBox.SelectedIndex][3] as JArray)
 			{
-				valueComboBox.Items.Add((field as JArray)[1].Value<string>());
+				valueComboBox.Items.Add(field[1].Value<string>());
 			}
 			
 			// Restores the filter chosen earlier for this field. This raises
@@ -222,14 +222,14 @@ namespace IxvoDex
 			// Rebuilds the criteria list from every field, not just the current one.
 			foreach (JArray row in _row[3] as JArray)
 			{
-				string filter = _filters[(row as JArray)[2].Value<string>()];
+				string filter = _filters[row[2].Value<string>()];
 
 				if (filter == null || filter == "No Filter")
 				{
 					continue;
 				}
 
-				filterElementsListBox.Items.Add((row as JArray)[2].Value<string>() + " == " + filter);
+				filterElementsListBox.Items.Add(row[2].Value<string>() + " == " + filter);
 			}
 		}
 
@@ -248,7 +248,7 @@ namespace IxvoDex
 
 			foreach (JArray row in _row[3] as JArray)
 			{
-				string valueLabel = _filters[(row as JArray)[2].Value<string>()];
+				string valueLabel = _filters[row[2].Value<string>()];
 
 				if (valueLabel == null || valueLabel == "No Filter")
 				{
@@ -260,16 +260,16 @@ namespace IxvoDex
 
 				// The filter map stores the label the user saw, but the tag needs the value. If no
 				// pair matches, the label itself is used.
-				foreach (JArray fv in (row as JArray)[3] as JArray)
+				foreach (JArray fv in row[3] as JArray)
 				{
-					if ((fv as JArray)[1].Value<string>() == valueLabel)
+					if (fv[1].Value<string>() == valueLabel)
 					{
-						value = (fv as JArray)[0].Value<string>();	// value
+						value = fv[0].Value<string>();	// value
 						break;
 					}
 				}
 
-				filter += ".filter('" + (row as JArray)[0].Value<string>() + "=";	// element
+				filter += ".filter('" + row[0].Value<string>() + "=";	// element
 				filter += FormHelper.GetPythonString(value) + "')";
 			}
 
@@ -283,9 +283,9 @@ namespace IxvoDex
 
 				foreach (JArray row in _row[3] as JArray)
 				{
-					if ((row as JArray)[2].Value<string>() == label)
+					if (row[2].Value<string>() == label)
 					{
-						result = result + ".sort('" + (row as JArray)[0].Value<string>() + "')";	// element
+						result = result + ".sort('" + row[0].Value<string>() + "')";	// element
 						break;
 					}
 				}
@@ -299,9 +299,9 @@ namespace IxvoDex
 
 				foreach (JArray row in _row[3] as JArray)
 				{
-					if ((row as JArray)[2].Value<string>() == label)
+					if (row[2].Value<string>() == label)
 					{
-						result = result + "<:=item." + (row as JArray)[0].Value<string>() + ":> ";	// element
+						result = result + "<:=item." + row[0].Value<string>() + ":> ";	// element
 						break;
 					}
 				}

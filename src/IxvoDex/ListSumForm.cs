@@ -44,13 +44,13 @@ namespace IxvoDex
 			// field.
 			foreach (JArray field in _rows[3] as JArray)
 			{
-				AddItem((field as JArray)[2]);	// label
+				AddItem(field[2]);	// label
 
-				string fieldType = (field as JArray)[4].ToString();
+				string fieldType = field[4].ToString();
 
 				if (IsNumericType(fieldType))
 				{
-					AddSum((field as JArray)[2]);	// label
+					AddSum(field[2]);	// label
 				}
 			}
 
@@ -105,12 +105,12 @@ namespace IxvoDex
 			foreach (JArray field in _rows[3] as JArray)
 			{
 				// find the matching label
-				if ((field as JArray)[2].Value<string>() != sum)	// label
+				if (field[2].Value<string>() != sum)	// label
 				{
 					continue;
 				}
 
-				string fieldType = (field as JArray)[4].Value<string>();
+				string fieldType = field[4].Value<string>();
 
 				if (!IsNumericType(fieldType))
 				{
@@ -124,7 +124,7 @@ namespace IxvoDex
 				// Filters apply to every field, including the one being summed.
 				foreach (JArray row in _rows[3] as JArray)
 				{
-					string valueLabel = _filters[(row as JArray)[2].Value<string>()];
+					string valueLabel = _filters[row[2].Value<string>()];
 
 					if (valueLabel == null || valueLabel == "No Filter")
 					{
@@ -134,16 +134,16 @@ namespace IxvoDex
 					// Change the label to the corresponding value
 					string value = valueLabel;
 
-					foreach (JArray fv in (row as JArray)[3] as JArray)
+					foreach (JArray fv in row[3] as JArray)
 					{
-						if ((fv as JArray)[1].Value<string>() == valueLabel)
+						if (fv[1].Value<string>() == valueLabel)
 						{
-							value = (fv as JArray)[0].Value<string>();	// value
+							value = fv[0].Value<string>();	// value
 							break;
 						}
 					}
 
-					filter += ".filter('" + (row as JArray)[0].Value<string>() + "=";	// element
+					filter += ".filter('" + row[0].Value<string>() + "=";	// element
 					filter += FormHelper.GetPythonString(value) + "')";
 				}
 
@@ -151,9 +151,9 @@ namespace IxvoDex
 
 				foreach (JArray row in _rows[3] as JArray)
 				{
-					if ((row as JArray)[2].Value<string>() == sum)	// label
+					if (row[2].Value<string>() == sum)	// label
 					{
-						result = result + ".sum('" + (row as JArray)[0].Value<string>() + "')";	// element
+						result = result + ".sum('" + row[0].Value<string>() + "')";	// element
 						break;
 					}
 				}
@@ -177,7 +177,7 @@ namespace IxvoDex
 			// Combo positions follow _rows[3], so SelectedIndex picks the matching field.
 			foreach (JArray field in (_rows[3] as JArray)[fieldComboBox.SelectedIndex][3] as JArray)
 			{
-				valueComboBox.Items.Add((field as JArray)[1].Value<string>());
+				valueComboBox.Items.Add(field[1].Value<string>());
 			}
 
 			// Restores the filter chosen earlier for this field.
@@ -192,14 +192,14 @@ namespace IxvoDex
 
 			foreach (JArray row in _rows[3] as JArray)
 			{
-				string filter = _filters[(row as JArray)[2].Value<string>()];
+				string filter = _filters[row[2].Value<string>()];
 
 				if (filter == null || filter == "No Filter")
 				{
 					continue;
 				}
 
-				filterElementsListBox.Items.Add((row as JArray)[2].Value<string>() + " == " + filter);
+				filterElementsListBox.Items.Add(row[2].Value<string>() + " == " + filter);
 			}
 		}
 

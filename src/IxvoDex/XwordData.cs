@@ -413,7 +413,7 @@ namespace IxvoDex
                                 {
                                     if (node_list[0].ToString() == category)
                                     {
-                                        foreach (var sub_node in (node as JArray)[1] as JArray)
+                                        foreach (var sub_node in node_list[1] as JArray)
                                         {
                                             values.Add(((sub_node as JArray)[1]).ToString());
                                         }

@@ -152,7 +152,7 @@ namespace ZENRORIO
             {
                 // The exception message is appended to the text sent remotely; the local log gets
                 // the original message and the exception.
-                message = (message += " - " + exception.Message);
+                message += " - " + exception.Message;
             }
 
             var jsonData = IxvoDex.Entities.LogObject.build(severity, message, sourceFunction);
