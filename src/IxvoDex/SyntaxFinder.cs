@@ -121,7 +121,7 @@ namespace IxvoDex
 
             // Find returned the start of ":>", so adding its two characters makes TagEnd
             // exclusive, just past the closing marker.
-            result.TagEnd += 2;
+            result.TagEnd += TAG_END.Length;
 
             // The opening "<:" is searched backwards from the tag end, so a tag is only recognised
             // when its opener precedes its closer, starting in the paragraph where ":>" was found.
@@ -136,7 +136,7 @@ namespace IxvoDex
 
             // Substring(2) drops "<:". Example: "<:for x:>" becomes "for x:>", and the name is
             // read up to the first space or colon, giving "for".
-            string text = _addin.Application.ActiveDocument.Range(result.TagStart, result.TagEnd).Text.ToLower().Substring(2);
+            string text = _addin.Application.ActiveDocument.Range(result.TagStart, result.TagEnd).Text.ToLower().Substring(TAG_START.Length);
             // IndexOfAny returns -1 if the text holds no space or colon, and Substring then
             // throws. With a ":>" closer present, a colon is always found.
             result.Tag = text.Substring(0, text.IndexOfAny(new char[] { ' ', ':' }));
